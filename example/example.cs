@@ -1,4 +1,4 @@
-// Does the platform's part: runs the handler's jobs against the JOUE stand-in.
+// Does the platform's part for the handler.
 #:project ../src/ExternalIntegration.InterfaceJOUEHandler.v1.csproj
 using ExternalIntegration.InterfaceJOUEHandler.v1;
 using ExternalIntegration.InterfaceModule;

@@ -1,6 +1,7 @@
 using ExternalIntegration.InterfaceModule;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net.Http;
 using System.Xml.Serialization;
@@ -57,7 +58,7 @@ namespace ExternalIntegration.InterfaceJOUEHandler.v1
             var lines = Send(integrationSettings["Url"] + "notices/" + submissionId, null, result)?.Split('\n');
             if (lines != null)
             {
-                result.Data = new JoueAnnouncement { JoueUniqueIdentifier = lines[0], JouePublishingDate = DateTime.Parse(lines[1]) };
+                result.Data = new JoueAnnouncement { JoueUniqueIdentifier = lines[0], JouePublishingDate = DateTime.Parse(lines[1], CultureInfo.InvariantCulture) };
             }
             return lines != null;
         }

@@ -7,7 +7,7 @@ using System.Text;
 using System.Threading;
 
 /// <summary>
-/// Publishes the notices posted to it that day, and shows them.
+/// Publishes posted notices that day, and shows them.
 /// </summary>
 public static class JoueService
 {
@@ -36,12 +36,12 @@ public static class JoueService
                 }
                 else if (post && path.Contains("/notices/") && request.QueryString["company"]?.Length > 0)
                 {
-                    answer = notices[path] = $"{DateTime.Today.Year}/S {DateTime.Today.DayOfYear:000}-{notices.Count + 1:000000}\n{DateTime.Today:yyyy-MM-dd}";
+                    answer = notices[path] = $"{DateTime.Today.Year}/S {DateTime.Today.DayOfYear:000}-{notices.Count + 1:000000}\n{DateTime.Today.ToString("s").Remove(10)}";
                 }
                 else if (request.HttpMethod != "GET" || !notices.TryGetValue(path, out answer))
                 {
                     context.Response.StatusCode = 400;
-                    answer = "No such notice, or no body or company.";
+                    answer = "Unknown notice, or no body or company.";
                 }
                 context.Response.Close(Encoding.UTF8.GetBytes(answer), false);
             }
